@@ -1,0 +1,69 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class waveConstrained : MonoBehaviour
+{
+	public bool activeBool;
+	public float constrainH;
+	public float constrainV;
+	public float speedH;
+	public float speedY;
+	float initailH;
+	float initialV;
+	float leftLimit;
+	float rightLimit;
+	float currentH;
+	float currentV;
+	float incH;
+	float incV;
+	GameObject myGameObject;
+	bool tryingToStop;
+	public virtual  void Start()
+	{
+		myGameObject = gameObject;
+		initailH = myGameObject.transform.rotation.x;
+		initialV = myGameObject.transform.rotation.y;
+		leftLimit = initailH - constrainH;
+		rightLimit = initialV - constrainV;
+		currentH = initailH;
+		currentV = initialV;
+	}
+	public virtual  void Update()
+	{
+		if (activeBool)
+		{
+			incH += speedH;
+			var newValueH = Mathf.Sin(incH) * constrainH;
+			currentH += (newValueH - currentH) / 2;
+			var angles = myGameObject.transform.eulerAngles;
+			angles.y = currentH;
+			myGameObject.transform.eulerAngles = angles;
+			if (tryingToStop)
+			{
+				if (Mathf.Abs(currentH) - initailH < 1)
+				{
+					var restAngles = myGameObject.transform.eulerAngles;
+					restAngles.y = initailH;
+					myGameObject.transform.eulerAngles = restAngles;
+					activeBool = false;
+				}
+			}
+		}
+	}
+	public virtual  void StopWave()
+	{
+		tryingToStop = true;
+	}
+	public virtual  void StartWave()
+	{
+		incH = 0;
+		currentH = initailH;
+		activeBool = true;
+		tryingToStop = false;
+	}
+	public virtual  void Main()
+	{
+	}
+}

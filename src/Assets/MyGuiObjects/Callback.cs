@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class Callback
+{
+    public Hashtable callbackItems;
+
+    public Callback()
+    {
+        callbackItems = new Hashtable();
+    }
+
+    public virtual void addItem(object collisionObj, object triggerFunc)
+    {
+        callbackItems.Add(collisionObj, triggerFunc);
+    }
+
+    public virtual void removeItem(object removeKey)
+    {
+        callbackItems.Remove(removeKey);
+    }
+
+    public virtual void tellTarget(object who)
+    {
+        if (!(RuntimeServices.EqualityOperator(who, null)) && callbackItems.ContainsKey(who))
+        {
+            Boo.Lang.ICallable t = callbackItems[who] as Boo.Lang.ICallable;
+            t.Call(new object[] {});
+        }
+    }
+}
