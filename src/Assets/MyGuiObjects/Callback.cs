@@ -28,8 +28,8 @@ public class Callback
     {
         if (!(RuntimeServices.EqualityOperator(who, null)) && callbackItems.ContainsKey(who))
         {
-            Boo.Lang.ICallable t = callbackItems[who] as Boo.Lang.ICallable;
-            t.Call(new object[] {});
+            System.Delegate t = callbackItems[who] as System.Delegate;
+            t.DynamicInvoke(new object[] {});
         }
     }
 }

@@ -87,7 +87,7 @@ public class PausePage : GuiPage
             _root.gGameRestarted = true;
             me.startNewGame();
         }
-        me.IntroUpdatesLayer3.removeItem(new CompilerGenerated.c(me.guiPausePage.Update));
+        me.IntroUpdatesLayer3.removeItem(new System.Action(me.guiPausePage.Update));
     }
 
     public override void onEnterScreen()

@@ -39,21 +39,21 @@ public class UpdateEngine
         foreach (object key in updateBackup.Keys)
         {
             UnityScript.Lang.Array paramArray = updateBackup[key] as UnityScript.Lang.Array;
-            Boo.Lang.ICallable functionCall = key as Boo.Lang.ICallable;
+            System.Delegate functionCall = key as System.Delegate;
             if (paramArray.length == 0)
-                functionCall.Call(new object[] {});
+                functionCall.DynamicInvoke(new object[] {});
             else if (paramArray.length == 1)
-                functionCall.Call(new object[] {paramArray[0]});
+                functionCall.DynamicInvoke(new object[] {paramArray[0]});
             else if (paramArray.length == 2)
-                functionCall.Call(new object[] {paramArray[0], paramArray[1]});
+                functionCall.DynamicInvoke(new object[] {paramArray[0], paramArray[1]});
             else if (paramArray.length == 3)
-                functionCall.Call(new object[] {paramArray[0], paramArray[1], paramArray[2]});
+                functionCall.DynamicInvoke(new object[] {paramArray[0], paramArray[1], paramArray[2]});
             else if (paramArray.length == 4)
-                functionCall.Call(new object[] {paramArray[0], paramArray[1], paramArray[2], paramArray[3]});
+                functionCall.DynamicInvoke(new object[] {paramArray[0], paramArray[1], paramArray[2], paramArray[3]});
             else if (paramArray.length == 5)
-                functionCall.Call(new object[] {paramArray[0], paramArray[1], paramArray[2], paramArray[3], paramArray[4]});
+                functionCall.DynamicInvoke(new object[] {paramArray[0], paramArray[1], paramArray[2], paramArray[3], paramArray[4]});
             else if (paramArray.length == 6)
-                functionCall.Call(new object[] {paramArray[0], paramArray[1], paramArray[2], paramArray[3], paramArray[4], paramArray[5]});
+                functionCall.DynamicInvoke(new object[] {paramArray[0], paramArray[1], paramArray[2], paramArray[3], paramArray[4], paramArray[5]});
         }
     }
 }

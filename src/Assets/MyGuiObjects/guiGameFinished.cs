@@ -75,7 +75,7 @@ public class guiGameFinished : GuiPage
             _root.gGameRestarted = true;
             me.startNewGame();
         }
-        me.IntroUpdatesLayer1.removeItem(new CompilerGenerated.c(me.guiGameFinished.Update));
+        me.IntroUpdatesLayer1.removeItem(new System.Action(me.guiGameFinished.Update));
     }
 
     public override void onEnterScreen()

@@ -36,7 +36,7 @@ public class guiGameInfoBar : GuiPage
                 me.PlaySound(me.sndClickForward);
                 _root.gamePaused = true;
                 me.guiPausePage.setWayPoint(Screen.width / 2 - boxWidth / 2, Screen.height / 2 - boxHeight / 2);
-                me.IntroUpdatesLayer3.AddObject(new CompilerGenerated.c(me.guiPausePage.Update), new UnityScript.Lang.Array());
+                me.IntroUpdatesLayer3.AddObject(new System.Action(me.guiPausePage.Update), new UnityScript.Lang.Array());
             }
         GUI.EndGroup();
     }
@@ -47,9 +47,9 @@ public class guiGameInfoBar : GuiPage
 
     public override void onEndMove()
     {
-        me.IntroUpdatesLayer2.AddObject(new CompilerGenerated.c(me.guiP1Score.Update), new UnityScript.Lang.Array());
-        me.IntroUpdatesLayer2.AddObject(new CompilerGenerated.c(me.guiP2Score.Update), new UnityScript.Lang.Array());
-        me.IntroUpdatesLayer2.AddObject(new CompilerGenerated.c(me.guiNextPlayer.Update), new UnityScript.Lang.Array());
+        me.IntroUpdatesLayer2.AddObject(new System.Action(me.guiP1Score.Update), new UnityScript.Lang.Array());
+        me.IntroUpdatesLayer2.AddObject(new System.Action(me.guiP2Score.Update), new UnityScript.Lang.Array());
+        me.IntroUpdatesLayer2.AddObject(new System.Action(me.guiNextPlayer.Update), new UnityScript.Lang.Array());
     }
 
     public override void onExitScreen()
