@@ -95,7 +95,7 @@ namespace UnityEngine
                 double r02 = 2 * (x * z + w * y), r10 = 2 * (x * y + w * z), r11 = 1 - 2 * (x * x + z * z);
                 double r12 = 2 * (y * z - w * x), r22 = 1 - 2 * (x * x + y * y);
                 double r00 = 1 - 2 * (y * y + z * z), r20 = 2 * (x * z - w * y);
-                double ex = Math.Asin(Math.Max(-1, Math.Min(1, -r12)));
+                double ex = Math.Atan2(-r12, Math.Sqrt(r10 * r10 + r11 * r11));
                 double ey, ez;
                 if (Math.Abs(r12) < 0.9999)
                 {
