@@ -126,5 +126,10 @@ public class rotateObject : MonoBehaviour {
 	}
 	
 	public void  ResetRotation (){
+		currentXRot = initialXRot;//back to stored initial rotations.
+		currentYRot = initialYRot;
+		currentZRot = initialZRot;
+		myGameObject.transform.eulerAngles = new Vector3(initialXRot, initialYRot, initialZRot);
+		sequenceInc = 0;//start the sequence over.
 	}
 }

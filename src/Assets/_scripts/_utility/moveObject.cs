@@ -158,6 +158,14 @@ public class moveObject : MonoBehaviour {
 	
 	public virtual void ResetPosition()
 	{
+		// back to stored initial position //
+		currentX = initialX;
+		currentY = initialY;
+		currentZ = initialZ;
+		myGameObject.transform.position = new Vector3(initialX, initialY, initialZ);
+		
+		// start the sequence over //
+		sequenceInc = 0;
 	}
 	
 
