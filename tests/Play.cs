@@ -15,7 +15,8 @@ public static class Play
         File.Delete(PlayerPrefs.path);
         PlayerPrefs.SetInt("gCrossScore", crossTotal);
         PlayerPrefs.SetInt("gZeroScore", zeroTotal);
-        _root.scoreCross = _root.scoreZero = _root.scoreYours = _root.scoreCPU = 0;
+        // the game's statics, as a new process has them
+        _root.scoreCross = _root.scoreZero = _root.scoreYours = _root.scoreCPU = _root.gPlayClicks = 0;
         return Capture(Program.Start);
     }
 

@@ -67,23 +67,23 @@ public class moveObject : MonoBehaviour {
 				// horizontal pos
 				distance = movingPosition.x - currentX;
 				if( distance > 0 )
-					currentX += speed;
+					currentX += Mathf.Min(speed, distance);
 				else
-					currentX -= speed;
+					currentX -= Mathf.Min(speed, -distance);
 				
 				// vertical pos
 				distance = movingPosition.y - currentY;
 				if( distance > 0 )
-					currentY += speed;
+					currentY += Mathf.Min(speed, distance);
 				else
-					currentY -= speed;
+					currentY -= Mathf.Min(speed, -distance);
 				
 				// z pos
 				distance = movingPosition.z - currentZ;
 				if( distance > 0 )
-					currentZ += speed;
+					currentZ += Mathf.Min(speed, distance);
 				else
-					currentZ -= speed;
+					currentZ -= Mathf.Min(speed, -distance);
 			}
 			
 			// check if vars are more precise than specified gamma value //
