@@ -20,6 +20,7 @@ namespace UnityEngine
         internal static string pendingScene;
         internal static List<GameObject> objects = new List<GameObject>();
         static List<Routine> routines = new List<Routine>();
+        static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static bool loading;
 
         class Routine
@@ -126,8 +127,11 @@ namespace UnityEngine
         {
             if (component.gameObject.destroyed)
                 return;
-            MethodInfo method = component.GetType().GetMethod(methodName,
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            string key = component.GetType().FullName + "." + methodName;
+            MethodInfo method;
+            if (!methods.TryGetValue(key, out method))
+                methods[key] = method = component.GetType().GetMethod(methodName,
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (method == null)
                 return;
             try

@@ -14,8 +14,11 @@ namespace UnityEngine
             get
             {
                 foreach (GameObject gameObject in Engine.objects)
-                    if (gameObject.GetComponent<Camera>() != null)
-                        return gameObject.GetComponent<Camera>();
+                {
+                    Camera camera = gameObject.GetComponent<Camera>();
+                    if (camera != null)
+                        return camera;
+                }
                 return null;
             }
         }
@@ -92,11 +95,12 @@ namespace UnityEngine
         {
             hitInfo = default(RaycastHit);
             bool found = false;
+            Ray ray = new Ray(origin, direction);
             foreach (GameObject gameObject in Engine.objects)
             {
                 Collider collider = gameObject.GetComponent<Collider>();
                 RaycastHit hit;
-                if (collider != null && collider.Raycast(new Ray(origin, direction), out hit, float.PositiveInfinity)
+                if (collider != null && collider.Raycast(ray, out hit, float.PositiveInfinity)
                     && (!found || hit.distance < hitInfo.distance))
                 {
                     hitInfo = hit;
