@@ -81,12 +81,13 @@ public class BehaviourTests
     [Fact]
     public void TurningAndMovingAreEasedOrAtAFixedStep()
     {
-        rotateObject easedTurn = null, steppedTurn = null;
+        rotateObject easedTurn = null, steppedTurn = null, tiltedTurn = null;
         moveObject easedMove = null, steppedMove = null;
         Play.Scene(() =>
         {
             easedTurn = Behaviour<rotateObject>("easedTurn", new Vector3(0, 0, 0));
             steppedTurn = Behaviour<rotateObject>("steppedTurn", new Vector3(0, 0, 0));
+            tiltedTurn = Behaviour<rotateObject>("tiltedTurn", new Vector3(0, 0, 0));
             easedMove = Behaviour<moveObject>("easedMove", new Vector3(0, 0, 0));
             steppedMove = Behaviour<moveObject>("steppedMove", new Vector3(0, 0, 0));
         });
@@ -103,7 +104,12 @@ public class BehaviourTests
             move.activeBool = true;
         }
         easedTurn.easeOut = easedMove.easeOut = true;
+        // past 90 degrees about x the engine reads the angles back in another form
+        tiltedTurn.degreesToTurn = new[] { new Vector3(120, 30, 0) };
+        tiltedTurn.speedList = new[] { 0f };
+        tiltedTurn.easeOut = tiltedTurn.activeBool = true;
         Play.Frames(1);
+        Assert.Equal(Quaternion.Euler(120, 30, 0).eulerAngles.ToString(), tiltedTurn.transform.eulerAngles.ToString());
         Assert.Equal(20, easedTurn.transform.eulerAngles.z, 3);
         Assert.Equal(1, steppedTurn.transform.eulerAngles.z, 3);
         Assert.Equal("(2.00, 0.00, 0.00)", easedMove.transform.position.ToString());
@@ -159,18 +165,30 @@ public class BehaviourTests
     [Fact]
     public void WaveComesToRestAfterStopWave()
     {
-        waveConstrained wave = null;
-        Play.Scene(() => wave = Behaviour<waveConstrained>("board", new Vector3(0, 0, 0)));
-        wave.constrainH = 10;
-        wave.speedH = 0.1f;
+        waveConstrained wave = null, turned = null;
+        Play.Scene(() =>
+        {
+            wave = Behaviour<waveConstrained>("board", new Vector3(0, 0, 0));
+            turned = Behaviour<waveConstrained>("turnedBoard", new Vector3(0, 0, 0));
+            turned.transform.eulerAngles = new Vector3(0, 30, 0);
+        });
+        foreach (waveConstrained each in new[] { wave, turned })
+        {
+            each.constrainH = 10;
+            each.speedH = 0.1f;
+        }
         Play.Frames(1);
         wave.StartWave();
+        turned.StartWave();
         Play.Frames(10);
         Assert.NotEqual(0, wave.transform.eulerAngles.y);
         wave.StopWave();
+        turned.StopWave();
         Play.Frames(60);
         Assert.False(wave.activeBool);
         Assert.Equal(0, wave.transform.eulerAngles.y);
+        // an object that started turned comes to rest at its own angle
+        Assert.Equal(30, turned.transform.eulerAngles.y, 3);
     }
 
     [Fact]

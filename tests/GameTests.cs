@@ -100,6 +100,13 @@ public class GameTests
         Assert.Equal(1.1f, first.transform.position.x, 2);
         Play.Do("drag 622 274 -400 0");
         Assert.Equal("down over down out ", calls);
+        // A touch the system cancels leaves no touch to read in the next frame.
+        Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(512, 384) } };
+        Play.Frames(1);
+        Input.touches[0].phase = TouchPhase.Canceled;
+        Play.Frames(1);
+        Input.touches = new Touch[0];
+        Assert.DoesNotContain("Exception", Play.Capture(() => Play.Frames(1)));
     }
 
     [Fact]

@@ -23,8 +23,8 @@ public class waveConstrained : MonoBehaviour
 	public virtual  void Start()
 	{
 		myGameObject = gameObject;
-		initailH = myGameObject.transform.rotation.x;
-		initialV = myGameObject.transform.rotation.y;
+		initailH = myGameObject.transform.eulerAngles.y;
+		initialV = myGameObject.transform.eulerAngles.x;
 		leftLimit = initailH - constrainH;
 		rightLimit = initialV - constrainV;
 		currentH = initailH;

@@ -92,11 +92,7 @@ public class rotateObject : MonoBehaviour {
 			}
 			Vector3 angles = myGameObject.transform.eulerAngles;
 			angles.x = currentXRot;//rotate accordingly.
-			myGameObject.transform.eulerAngles = angles;
-			angles = myGameObject.transform.eulerAngles;
 			angles.y = currentYRot;
-			myGameObject.transform.eulerAngles = angles;
-			angles = myGameObject.transform.eulerAngles;
 			angles.z = currentZRot;
 			myGameObject.transform.eulerAngles = angles;
 			

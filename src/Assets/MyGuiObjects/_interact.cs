@@ -103,7 +103,7 @@ public class _interact : MonoBehaviour
             gPressing = false;
         pOldXPos = gXPos;
         pOldYPos = gYPos;
-        if (touchBool == valid)
+        if (touchBool == valid && Input.touchCount > 0)
         {
             gYPos = (int)Input.GetTouch(0).position.y;
             gXPos = (int)Input.GetTouch(0).position.x;
