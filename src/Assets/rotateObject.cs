@@ -90,11 +90,7 @@ public class rotateObject : MonoBehaviour {
 				allStopped++;
 				currentZRot = endGoal.z;
 			}
-			Vector3 angles = myGameObject.transform.eulerAngles;
-			angles.x = currentXRot;//rotate accordingly.
-			angles.y = currentYRot;
-			angles.z = currentZRot;
-			myGameObject.transform.eulerAngles = angles;
+			myGameObject.transform.eulerAngles = new Vector3(currentXRot, currentYRot, currentZRot);//rotate accordingly.
 			
 			if (allStopped == 3){//if all three axis have stopped.
 				if((degreesToTurn.Length-1) > sequenceInc){//if not at end of vector, increment.
