@@ -1,7 +1,5 @@
-// Stand-ins for the two UnityScript/Boo runtime pieces that the scripts call:
-// UnityScript.Lang.Array (a growable list built from its items) and
-// Boo.Lang.Runtime.RuntimeServices.EqualityOperator (the == of UnityScript code).
-using System;
+// Stand-in for the UnityScript runtime piece that the scripts call:
+// UnityScript.Lang.Array (a growable list built from its items).
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -30,27 +28,6 @@ namespace UnityScript.Lang
         {
             items.Add(item);
             return items.Count;
-        }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            if (lhs == null || rhs == null)
-                return lhs == rhs;
-            if (IsNumber(lhs) && IsNumber(rhs))
-                return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
-            return lhs.Equals(rhs);
-        }
-
-        static bool IsNumber(object value)
-        {
-            TypeCode code = Convert.GetTypeCode(value);
-            return code >= TypeCode.SByte && code <= TypeCode.Decimal;
         }
     }
 }

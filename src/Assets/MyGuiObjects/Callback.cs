@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Callback
@@ -26,7 +25,7 @@ public class Callback
 
     public virtual void tellTarget(object who)
     {
-        if (!(RuntimeServices.EqualityOperator(who, null)) && callbackItems.ContainsKey(who))
+        if (who != null && callbackItems.ContainsKey(who))
         {
             System.Delegate t = callbackItems[who] as System.Delegate;
             t.DynamicInvoke(new object[] {});

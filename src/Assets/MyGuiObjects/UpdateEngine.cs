@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class UpdateEngine
