@@ -1,8 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class UpdateEngine
