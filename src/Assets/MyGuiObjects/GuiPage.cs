@@ -61,7 +61,6 @@ public class GuiPage
 
     public virtual void Update()
     {
-        bool valid = true;
         moveMe();
         _distXOld = _distX;
         _distYOld = _distY;
@@ -77,7 +76,7 @@ public class GuiPage
             _moving = true;
             onStartMove();
         }
-        if (Mathf.Round(Mathf.Abs(_distX + _distY) - Mathf.Abs(_distXOld + _distYOld)) == 0 && _moving == valid)
+        if (Mathf.Round(Mathf.Abs(_distX + _distY) - Mathf.Abs(_distXOld + _distYOld)) == 0 && _moving)
         {
             _moving = false;
             onEndMove();
@@ -87,9 +86,9 @@ public class GuiPage
             screenVisibleBool = false;
         else
             screenVisibleBool = true;
-        if (screenVisibleBool == false && oldScreenVisibleBool == valid)
+        if (screenVisibleBool == false && oldScreenVisibleBool)
             onExitScreen();
-        else if (screenVisibleBool == valid && oldScreenVisibleBool == false)
+        else if (screenVisibleBool && oldScreenVisibleBool == false)
             onEnterScreen();
         Display();
         objInit = true;

@@ -58,7 +58,6 @@ public class _interact : MonoBehaviour
 
     public virtual void Update()
     {
-        bool valid = true;
         if (pPressDownInteractDelay > 0)
             pPressDownInteractDelay--;
         else
@@ -95,18 +94,18 @@ public class _interact : MonoBehaviour
         }
         else
             gPressUp = false;
-        if (gPressDown == valid)  
+        if (gPressDown)  
             gPressing = true;
-        else if (gPressUp == valid)
+        else if (gPressUp)
             gPressing = false;
         pOldXPos = gXPos;
         pOldYPos = gYPos;
-        if (touchBool == valid && Input.touchCount > 0)
+        if (touchBool && Input.touchCount > 0)
         {
             gYPos = (int)Input.GetTouch(0).position.y;
             gXPos = (int)Input.GetTouch(0).position.x;
         }
-        else if (mouseBool == valid)
+        else if (mouseBool)
         {
             gXPos = (int)Input.mousePosition.x;
             gYPos = (int)Input.mousePosition.y;
@@ -129,15 +128,15 @@ public class _interact : MonoBehaviour
             gCurrentSelection = null;
             selection = false;
         }
-        if (selection == valid)
+        if (selection)
         {
-            if (gPressDown == valid && pPressDownInteractDelay <= 0)
+            if (gPressDown && pPressDownInteractDelay <= 0)
             {
                 pressDownNum++;
                 pPressDownInteractDelay = pInteractDelay;
                 gPressedDownCallback.tellTarget(gCurrentSelection);
             }
-            else if (gPressUp == valid && pPressUpInteractDelay <= 0)
+            else if (gPressUp && pPressUpInteractDelay <= 0)
             {
                 pressUpNum++;
                 pPressUpInteractDelay = pInteractDelay;

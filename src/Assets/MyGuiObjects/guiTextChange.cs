@@ -29,13 +29,12 @@ public class guiTextChange : GuiPage
 
     public override void Display()
     {
-        bool yes = true;
         GUI.BeginGroup(new Rect(_x, _y, _width, _height));
         int _legoY = 20;
         int _legoX = 20;
         GUI.Label(new Rect(_legoX, _legoY + 10, _textWidth, _textHeight), currentText);
         GUI.Label(new Rect(_legoX, _legoY + 10, _textWidth, _textHeight), currentText, "whiteTitleText");
-        if (!_moving && setTextActivated == yes)
+        if (!_moving && setTextActivated)
         {
             setTextActivated = false;
             moveOut();
@@ -75,8 +74,7 @@ public class guiTextChange : GuiPage
 
     public override void onEndMove()
     {
-        bool yes = true;
-        if (moveOutActivated == yes)
+        if (moveOutActivated)
         {
             moveOutActivated = false;
             currentText = newText;

@@ -193,8 +193,6 @@ public class _root : MonoBehaviour {
 	
 	public static void checkWin()
 	{
-		bool bool_true = true;
-		
 		Array winningPatternArray = null;
 		string winningPatternElement;
 		clickSquareScript clickSquareInstance;
@@ -291,7 +289,7 @@ public class _root : MonoBehaviour {
 			p1ScoreStr = "You: " + scoreYours;
 			p2ScoreStr = "CPU: " + scoreCPU;
 			
-			if( gHumanSelectsNext == bool_true && gGameStart != bool_true )
+			if( gHumanSelectsNext == true && gGameStart != true )
 				nextPlayerStr = "Next: You";
 			else
 				nextPlayerStr = "Next: CPU";
@@ -300,7 +298,7 @@ public class _root : MonoBehaviour {
 		{
 			p1ScoreStr = "Cross: " + scoreCross;
 			p2ScoreStr = " Zero: " + scoreZero;
-			if( gPlayPieceAsCross == bool_true )
+			if( gPlayPieceAsCross == true )
 				nextPlayerStr = "Next: Cross";
 			else
 				nextPlayerStr = "Next: Zero";
@@ -370,11 +368,11 @@ public class _root : MonoBehaviour {
 			{
 				gGameRestarted = false;
 				
-				if( gHumanSelectsNext == false || gGameStart == bool_true )
+				if( gHumanSelectsNext == false || gGameStart == true )
 				{
 					rootScript.cpuOpponentObj.StartCoroutine( rootScript.cpuOpponentObj.selectionMade() );
 					
-					gHumanSelectsNext = bool_true;
+					gHumanSelectsNext = true;
 				}
 				else
 					gHumanSelectsNext = false;
@@ -400,14 +398,12 @@ public class _root : MonoBehaviour {
 	
 	public virtual void startNewGame()
 	{
-		bool bool_true = true;
-		
 		gPlayClicks = 0;
 		gGameStart = true;
 		
-		if( cpuOpponentObj.cpuDeciding == bool_true )
+		if( cpuOpponentObj.cpuDeciding == true )
 		{
-			if( gPlayPieceAsCross == bool_true )
+			if( gPlayPieceAsCross == true )
 				gPlayPieceAsCross = false;
 			else
 				gPlayPieceAsCross = true;

@@ -73,15 +73,13 @@ public class clickSquareScript : MonoBehaviour {
 	
 	public virtual void onPressUp()
 	{
-		bool bool_true = true;
-		
 		if( !selected && !_root.gamePaused && !cpuOpponentObj.cpuDeciding )
 		{
 			_root.gPlayClicks++;
 			
 			gameRoot.PlaySound( gameRoot.sndSelectPiece );
 			
-			if( _root.gPlayPieceAsCross == bool_true )
+			if( _root.gPlayPieceAsCross == true )
 			{
 				_root.gPlayPieceAsCross = false;
 				

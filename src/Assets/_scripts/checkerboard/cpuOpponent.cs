@@ -18,10 +18,8 @@ public class cpuOpponent : MonoBehaviour {
 	
 	public virtual IEnumerator selectionMade()
 	{
-		bool bool_true = true;
-		
 		// compute choice //
-		cpuDeciding = bool_true;
+		cpuDeciding = true;
 		
 		yield return new WaitForSeconds(1.5f);
 		
