@@ -9,7 +9,7 @@ public class waveConstrained : MonoBehaviour
 	public float constrainV;
 	public float speedH;
 	public float speedY;
-	float initailH;
+	float initialH;
 	float initialV;
 	float leftLimit;
 	float rightLimit;
@@ -22,11 +22,11 @@ public class waveConstrained : MonoBehaviour
 	public virtual  void Start()
 	{
 		myGameObject = gameObject;
-		initailH = myGameObject.transform.eulerAngles.y;
+		initialH = myGameObject.transform.eulerAngles.y;
 		initialV = myGameObject.transform.eulerAngles.x;
-		leftLimit = initailH - constrainH;
+		leftLimit = initialH - constrainH;
 		rightLimit = initialV - constrainV;
-		currentH = initailH;
+		currentH = initialH;
 		currentV = initialV;
 	}
 	public virtual  void Update()
@@ -41,10 +41,10 @@ public class waveConstrained : MonoBehaviour
 			myGameObject.transform.eulerAngles = angles;
 			if (tryingToStop)
 			{
-				if (Mathf.Abs(currentH) - initailH < 1)
+				if (Mathf.Abs(currentH) - initialH < 1)
 				{
 					var restAngles = myGameObject.transform.eulerAngles;
-					restAngles.y = initailH;
+					restAngles.y = initialH;
 					myGameObject.transform.eulerAngles = restAngles;
 					activeBool = false;
 				}
@@ -58,7 +58,7 @@ public class waveConstrained : MonoBehaviour
 	public virtual  void StartWave()
 	{
 		incH = 0;
-		currentH = initailH;
+		currentH = initialH;
 		activeBool = true;
 		tryingToStop = false;
 	}
