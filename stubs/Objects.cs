@@ -85,11 +85,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            return components.Find(component => component.GetType().Name == type);
-        }
-
         public void SendMessage(string methodName)
         {
             foreach (Component component in components.ToArray())
@@ -133,11 +128,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(string type)
-        {
-            return gameObject.GetComponent(type);
         }
     }
 

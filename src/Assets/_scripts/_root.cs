@@ -200,7 +200,7 @@ public class _root : MonoBehaviour {
 		
 		string winString = "";
 		
-		_root rootScript = GameObject.Find("mainCamera").GetComponent("_root") as _root;
+		_root rootScript = GameObject.Find("mainCamera").GetComponent<_root>();
 		
 		GameObject myGameObject;
 		int i;

@@ -88,13 +88,11 @@ public class clickSquareScript : MonoBehaviour {
 				playerModel.transform.parent = mainGameObject.transform;
 				
 				greenExplosion = Instantiate(greenGameObjects[explosionIndex], this.transform.position, this.transform.rotation) as GameObject;
-				var explX = 90;
 				Vector3 rotVals = greenExplosion.transform.eulerAngles;
-				rotVals.x = explX;
+				rotVals.x = 90;
 				greenExplosion.transform.eulerAngles = rotVals;
-				var explZ = greenExplosion.transform.position.z - 0.25f;
 				Vector3 posVals = greenExplosion.transform.position;
-				posVals.z = explZ;
+				posVals.z = posVals.z - 0.25f;
 				greenExplosion.transform.position = posVals;
 				greenExplosion.transform.parent = mainGameObject.transform;
 			}
@@ -107,13 +105,11 @@ public class clickSquareScript : MonoBehaviour {
 				playerModel.transform.parent = mainGameObject.transform;
 				
 				redExplosion = Instantiate(redGameObjects[explosionIndex], this.transform.position, this.transform.rotation) as GameObject;
-				var explX2 = 90;
 				Vector3 rotVals2 = redExplosion.transform.eulerAngles;
-				rotVals2.x = explX2;
+				rotVals2.x = 90;
 				redExplosion.transform.eulerAngles = rotVals2;
-				var explZ2 = redExplosion.transform.position.z - 0.25f;
 				Vector3 posVals2 = redExplosion.transform.position;
-				posVals2.z = explZ2;
+				posVals2.z = posVals2.z - 0.25f;
 				redExplosion.transform.position = posVals2;
 				redExplosion.transform.parent = mainGameObject.transform;
 			}
