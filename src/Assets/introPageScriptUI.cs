@@ -331,7 +331,6 @@ using UnityEngine;
 			GUI.Box (new Rect(0,0,boxWidth,boxHeight), ""); //display background box.
  
 			int leftMargin = 30;
-			int leftMarginTopBan = 150;
 
 			GUI.Label (new Rect(0+leftMargin-10, leftMargin, 56 ,254), "" , "creditsTitle");
 			GUI.Label (new Rect(0+90, leftMargin, 227 ,254), "","textArea");
@@ -531,7 +530,6 @@ using UnityEngine;
 			GUI.Box (new Rect(0,0,boxWidth,boxHeight), ""); //display background box.
  
 			int leftMargin = 30;
-			int leftMarginTopBan = 150;
 
 			GUI.Label (new Rect(0+leftMargin-10, leftMargin, 56 ,254), "" , "chooseWeaponTitle");
 			

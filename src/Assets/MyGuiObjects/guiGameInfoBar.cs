@@ -22,8 +22,6 @@ public class guiGameInfoBar : GuiPage
     public override void Display()
     {
         GUI.BeginGroup(new Rect(_x, _y, _width, _height));
-        int _legoY = 20;
-        int _legoX = 20;
         GUI.Label(new Rect(0, 0, 40, 60), string.Empty, "infoBarLeft");
         GUI.Label(new Rect(Screen.width - 40, 0, 40, 60), string.Empty, "infoBarRight");
         GUI.Label(new Rect(39, 0, Screen.width - 77, 60), string.Empty, "infoBarMiddle");
