@@ -93,7 +93,4 @@ public class introPageScript : MonoBehaviour
 			audio.Play();
 		}
 	}
-	public virtual  void Main()
-	{
-	}
 }

@@ -62,7 +62,4 @@ public class waveConstrained : MonoBehaviour
 		activeBool = true;
 		tryingToStop = false;
 	}
-	public virtual  void Main()
-	{
-	}
 }

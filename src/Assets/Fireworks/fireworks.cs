@@ -102,8 +102,4 @@ public class fireworks : MonoBehaviour
     {
         activeBool = true;
     }
-
-    void Main()
-    {
-    }
 }

@@ -4,11 +4,4 @@ using UnityEngine;
 [Serializable]
 public class _gui : MonoBehaviour
 {
-    public _gui()
-    {
-    }
-
-    void Main()
-    {
-    }
 }

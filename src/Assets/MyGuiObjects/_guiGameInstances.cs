@@ -4,11 +4,4 @@ using UnityEngine;
 [Serializable]
 public class _guiGameInstances : MonoBehaviour
 {
-    public _guiGameInstances()
-    {
-    }
-
-    void Main()
-    {
-    }
 }

@@ -36,10 +36,6 @@ public class _interact : MonoBehaviour
         pPressUpInteractDelay = pInteractDelay;
     }
 
-    static _interact()
-    {
-    }
-
     public virtual void Awake()
     {
         gPressedDownCallback = new Callback();
@@ -147,9 +143,5 @@ public class _interact : MonoBehaviour
         }
         else if (!(gCurrentSelection == gLastSelection))
             gRollOutCallback.tellTarget(gLastSelection);
-    }
-
-    void Main()
-    {
     }
 }

@@ -4,11 +4,4 @@ using UnityEngine;
 [Serializable]
 public class _updateEngine : MonoBehaviour
 {
-    public _updateEngine()
-    {
-    }
-
-    void Main()
-    {
-    }
 }

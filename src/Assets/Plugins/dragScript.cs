@@ -36,8 +36,4 @@ public class dragScript : MonoBehaviour
             }
         }
     }
-
-    void Main()
-    {
-    }
 }
