@@ -66,12 +66,12 @@ public class GuiPage
         _distYOld = _distY;
         _distX = _destX - _x;
         _distY = _destY - _y;
-        if (!((Mathf.Round(Mathf.Abs(_distX + _distY))) <= 0) && Mathf.Round(Mathf.Abs(_distXOld + _distYOld)) == 0)
+        if (Mathf.Round(Mathf.Abs(_distX + _distY)) > 0 && Mathf.Round(Mathf.Abs(_distXOld + _distYOld)) == 0)
         {
             _moving = true;
             onStartMove();
         }
-        else if (!objInit && !((Mathf.Round(Mathf.Abs(_distX + _distY))) <= 0))
+        else if (!objInit && Mathf.Round(Mathf.Abs(_distX + _distY)) > 0)
         {
             _moving = true;
             onStartMove();
@@ -82,7 +82,7 @@ public class GuiPage
             onEndMove();
         }
         oldScreenVisibleBool = screenVisibleBool;
-        if (_x + _width < 0 || _x > Screen.width || _y + _height < 0 || !(_y <= Screen.height))
+        if (_x + _width < 0 || _x > Screen.width || _y + _height < 0 || _y > Screen.height)
             screenVisibleBool = false;
         else
             screenVisibleBool = true;

@@ -138,10 +138,10 @@ public class _interact : MonoBehaviour
                 pPressUpInteractDelay = pInteractDelay;
                 gPressedUpCallback.tellTarget(gCurrentSelection);
             }
-            else if (!(gCurrentSelection == gLastSelection))
+            else if (gCurrentSelection != gLastSelection)
                 gRollOverCallback.tellTarget(gCurrentSelection);
         }
-        else if (!(gCurrentSelection == gLastSelection))
+        else if (gCurrentSelection != gLastSelection)
             gRollOutCallback.tellTarget(gLastSelection);
     }
 }
