@@ -13,7 +13,7 @@ public class dragScript : MonoBehaviour
 
     public virtual void Update()
     {
-        bool valid = false;
+        bool touchMoved = false;
         Ray moveTouch = new Ray();
         Vector2 deltaPosition = new Vector2();
 
@@ -23,11 +23,11 @@ public class dragScript : MonoBehaviour
             {
                 moveTouch = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
                 deltaPosition = Input.GetTouch(0).deltaPosition;
-                valid = true;
+                touchMoved = true;
             }
         }
 
-        if (valid == true)
+        if (touchMoved)
         {
             RaycastHit hittingA = default(RaycastHit);
             if (this.GetComponent<Collider>().Raycast(moveTouch, out hittingA, 100f))
