@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 to 19: the scene behaviours, from the example, then their rules on objects of a test scene.
+// The scene behaviours, from the example, then their rules on objects of a test scene.
 public class BehaviourTests
 {
     [Fact]

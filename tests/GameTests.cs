@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 to 14: the game scene, played through the example's commands, then the rules under them.
+// The game scene, played through the example's commands, then the rules under them.
 public class GameTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8: the title scene, played through the example's commands.
+// The title scene, played through the example's commands.
 public class TitleTests
 {
     [Fact]
