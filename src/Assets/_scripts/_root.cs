@@ -115,39 +115,39 @@ public class _root : MonoBehaviour {
 		guiGameInfoBar.setWayPoint(0, Screen.height - 60);
 		
 		// create text changing gui boxes //
-		var p1Width = 65;
-		var p1Height = 100;
-		var p1Padding = 60;
+		var scoreLeft = 65;
+		var scoreWidth = 100;
+		var scoreHeight = 60;
 		
-		var padding = ( Screen.width - (p1Width + (p1Height*4)) )/4;
+		var padding = ( Screen.width - (scoreLeft + (scoreWidth*4)) )/4;
 		
-		var p1XPos = p1Width;
+		var p1XPos = scoreLeft;
 		var p1YPos = Screen.height - 70;
 		var p1ObjY = Screen.height + 200;
 		
-		guiP1Score = new guiTextChange(this, p1XPos, (Screen.height + 100), p1Height, p1Padding);
+		guiP1Score = new guiTextChange(this, p1XPos, (Screen.height + 100), scoreWidth, scoreHeight);
 		guiP1Score.SetRestingDestination(p1XPos, p1YPos);
 		guiP1Score.SetMovingDestination(p1XPos, p1ObjY);
 		guiP1Score._easeYSpeed = 30;
 		guiP1Score.setWayPoint(p1XPos, p1YPos);
 		guiP1Score.currentText = p1ScoreStr;
 		
-		var p2XPos = (p1Width + p1Height + padding);
+		var p2XPos = (scoreLeft + scoreWidth + padding);
 		var p2YPos = Screen.height - 70;
 		var p2ObjY = Screen.height+200;
 		
-		guiP2Score = new guiTextChange(this, p2XPos, (Screen.height+150), p1Height, p1Padding);
+		guiP2Score = new guiTextChange(this, p2XPos, (Screen.height+150), scoreWidth, scoreHeight);
 		guiP2Score.SetRestingDestination(p2XPos, p2YPos);
 		guiP2Score.SetMovingDestination(p2XPos, p2ObjY);
 		guiP2Score._easeYSpeed = 20;
 		guiP2Score.setWayPoint(p2XPos, p2YPos);
 		guiP2Score.currentText = p2ScoreStr;
 		
-		var p3XPos = (p1Width + (p1Height+padding)*2);
+		var p3XPos = (scoreLeft + (scoreWidth+padding)*2);
 		var p3YPos = Screen.height - 70;
 		var p3ObjY = Screen.height+200;
 		
-		guiNextPlayer = new guiTextChange(this, p3XPos, Screen.height + 200, 150, p1Padding);
+		guiNextPlayer = new guiTextChange(this, p3XPos, Screen.height + 200, 150, scoreHeight);
 		guiNextPlayer.SetRestingDestination(p3XPos, p3YPos);
 		guiNextPlayer.SetMovingDestination(p3XPos, p3ObjY);
 		guiNextPlayer._easeYSpeed = 10;
