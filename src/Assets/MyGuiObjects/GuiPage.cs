@@ -86,9 +86,9 @@ public class GuiPage
             screenVisibleBool = false;
         else
             screenVisibleBool = true;
-        if (screenVisibleBool == false && oldScreenVisibleBool)
+        if (!screenVisibleBool && oldScreenVisibleBool)
             onExitScreen();
-        else if (screenVisibleBool && oldScreenVisibleBool == false)
+        else if (screenVisibleBool && !oldScreenVisibleBool)
             onEnterScreen();
         Display();
         objInit = true;
